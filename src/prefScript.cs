@@ -25,9 +25,9 @@ public class prefScript : MonoBehaviour {
 		{	
 			Ray ray = new Ray(transform.position, transform.forward);
 			RaycastHit hit;
-			// On detecting anything ahead within a 0.1 radius, turns to a random heading so the
+			// On detecting anything within 1 unit ahead in a 0.1 radius, turns to a random heading so the
 			// objects wander instead of passing through each other.
-			bool rayHit = Physics.SphereCast(ray,.1f, out hit);
+			bool rayHit = Physics.SphereCast(ray,.1f, out hit, 1.0f);
 			
 			if (rayHit){
 				transform.Rotate(Random.Range(-180, 180), Random.Range(-180, 180), Random.Range(-180, 180));

@@ -95,10 +95,10 @@ public class DemoTests {
 			Assert.NotEqual(start[i].position, copies[i].position);
 		}
 
-		// Left alone, a copy with another ahead on its way turns; the other, with nothing ahead, only tumbles.
+		// Left alone, a copy with another close ahead on its way turns; the other, with nothing ahead, only tumbles.
 		Copies("obj").GetRange(2, copies.Count - 2).ForEach(UnityEngine.Object.Destroy);
 		copies[0].position = new UnityEngine.Vector3(100, 100, 100);
-		copies[1].position = new UnityEngine.Vector3(100, 100, 103);
+		copies[1].position = new UnityEngine.Vector3(100, 100, 101.5f);
 		copies[0].rotation = copies[1].rotation = Quaternion.Identity;
 		Engine.Frame();
 		var tumble = new Transform();

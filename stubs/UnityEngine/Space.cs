@@ -58,9 +58,9 @@ namespace UnityEngine {
 		// Every object of the scene counts as a sphere of this radius at its position.
 		const float objectRadius = 0.5f;
 
-		// True when an object lies ahead on the ray within radius of it; objects that the cast
-		// sphere already touches at the ray's origin are passed over.
-		public static bool SphereCast(Ray ray, float radius, out RaycastHit hitInfo) {
+		// True when the cast sphere, moved along the ray up to maxDistance, meets an object; objects
+		// that it already touches at the ray's origin are passed over.
+		public static bool SphereCast(Ray ray, float radius, out RaycastHit hitInfo, float maxDistance) {
 			hitInfo = new RaycastHit();
 			float reachSquared = (radius + objectRadius) * (radius + objectRadius);
 			var direction = Numerics.Vector3.Normalize(ray.direction.N);
@@ -69,7 +69,9 @@ namespace UnityEngine {
 				float x = p.x - ray.origin.x, y = p.y - ray.origin.y, z = p.z - ray.origin.z;
 				float along = x * direction.X + y * direction.Y + z * direction.Z;
 				float distanceSquared = x * x + y * y + z * z;
-				if (distanceSquared > reachSquared && along > 0 && distanceSquared - along * along <= reachSquared) {
+				float sideSquared = distanceSquared - along * along;
+				if (distanceSquared > reachSquared && along > 0 && sideSquared <= reachSquared
+					&& along - MathF.Sqrt(reachSquared - sideSquared) <= maxDistance) {
 					return true;
 				}
 			}
