@@ -71,8 +71,8 @@ public class LineSceneController : MonoBehaviour {
 				}
 				var k = lines[i,j];
 				lines[i,j].transform.position = new Vector3(k.transform.position.x,
-				 	k.transform.position.y+0.1f*Mathf.Sin(xa*0.017453292f),
-					2* Mathf.Cos(xa*0.017453292f));
+				 	k.transform.position.y+0.1f*Mathf.Sin(xa*Mathf.Deg2Rad),
+					2* Mathf.Cos(xa*Mathf.Deg2Rad));
 
 			}
 		}

@@ -57,7 +57,7 @@ public class PlasmaSceneController : MonoBehaviour {
 			
 			// Column step varies from 1 to 11 degrees as angle sweeps, so the pattern stretches
 			// and squeezes over time.
-			xa= xa + (int)(6+5*Mathf.Sin(angle*0.017453292f));
+			xa= xa + (int)(6+5*Mathf.Sin(angle*Mathf.Deg2Rad));
 			if(xa>359)
 			{
 				xa=xa-360;
@@ -69,7 +69,7 @@ public class PlasmaSceneController : MonoBehaviour {
 			{
 				
 				// Row step ranges 2 to 6 degrees depending on the column's angle.
-				ya=ya+(int)(4+2*Mathf.Cos(xa*0.017453292f));
+				ya=ya+(int)(4+2*Mathf.Cos(xa*Mathf.Deg2Rad));
 				if(ya>359)
 				{
 					ya=ya-360;
@@ -78,11 +78,11 @@ public class PlasmaSceneController : MonoBehaviour {
 				var k = objs[i,j];
 				// Both factors range -3 to 5; their product with Sin and Cos sets depth only, x
 				// and y stay fixed.
-				float forCosX = 1+4*Mathf.Cos((float)xa*0.017453292f);
-				float forSinY = 1+4*Mathf.Sin((float)ya*0.017453292f);
+				float forCosX = 1+4*Mathf.Cos((float)xa*Mathf.Deg2Rad);
+				float forSinY = 1+4*Mathf.Sin((float)ya*Mathf.Deg2Rad);
 				objs[i,j].transform.position = new Vector3(k.transform.position.x,
 					k.transform.position.y,
-				                                           forCosX*Mathf.Sin((float)xa*0.017453292f)*forSinY*Mathf.Cos((float)ya*0.017453292f));
+				                                           forCosX*Mathf.Sin((float)xa*Mathf.Deg2Rad)*forSinY*Mathf.Cos((float)ya*Mathf.Deg2Rad));
 				
 			}
 		}

@@ -80,6 +80,7 @@ namespace UnityEngine {
 	}
 
 	public static class Mathf {
+		public const float Deg2Rad = MathF.PI * 2 / 360;
 		public static float Sin(float f) {
 			return MathF.Sin(f);
 		}
