@@ -28,7 +28,7 @@ public class LineSceneController : MonoBehaviour {
 				var go = Instantiate(linePrefab);
 				
 				// Columns sit a quarter unit apart, so 100 columns span x from -12.5 to 12.25.
-				go.transform.position = new Vector3(-12.5f+(i)/4.0f,-9.0f+j/1.0f, 1);
+				go.transform.position = new Vector3(-12.5f+i/4.0f,-9.0f+j/1.0f, 1);
 				
 				lines[i,j] = go;
 			}

@@ -31,7 +31,7 @@ public class PlasmaSceneController : MonoBehaviour {
 
 				_obj = Instantiate(objPrefab);
 				
-				_obj.transform.position = new Vector3(-4.5f+(i)/10.0f, -2.5f+j/10.0f, 0.2f * Mathf.Sin((float)(i+j)));
+				_obj.transform.position = new Vector3(-4.5f+i/10.0f, -2.5f+j/10.0f, 0.2f * Mathf.Sin(i+j));
 				
 				objs[i,j] = _obj;
 			}
@@ -78,11 +78,11 @@ public class PlasmaSceneController : MonoBehaviour {
 				var k = objs[i,j];
 				// Both factors range -3 to 5; their product with Sin and Cos sets depth only, x
 				// and y stay fixed.
-				float forCosX = 1+4*Mathf.Cos((float)xa*Mathf.Deg2Rad);
-				float forSinY = 1+4*Mathf.Sin((float)ya*Mathf.Deg2Rad);
+				float forCosX = 1+4*Mathf.Cos(xa*Mathf.Deg2Rad);
+				float forSinY = 1+4*Mathf.Sin(ya*Mathf.Deg2Rad);
 				objs[i,j].transform.position = new Vector3(k.transform.position.x,
 					k.transform.position.y,
-				                                           forCosX*Mathf.Sin((float)xa*Mathf.Deg2Rad)*forSinY*Mathf.Cos((float)ya*Mathf.Deg2Rad));
+				                                           forCosX*Mathf.Sin(xa*Mathf.Deg2Rad)*forSinY*Mathf.Cos(ya*Mathf.Deg2Rad));
 				
 			}
 		}

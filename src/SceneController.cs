@@ -13,7 +13,7 @@ public class SceneController : MonoBehaviour {
 	private int numBujs = 500;
 	// Use this for initialization
 	void Start () {
-		for (int i = 0; i <(numBujs); i++) {
+		for (int i = 0; i < numBujs; i++) {
 			// Counts instances made but is never read.
 			counter++;
 			_oP = Instantiate(objPrefab);
