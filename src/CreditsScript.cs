@@ -19,14 +19,14 @@ public class CreditsScript : MonoBehaviour {
 	void Update () {
 		Debug.Log (" creditsscript audio: " + audio.time);
 		if (audio.time > 76f && audio.time < 80f) {
-			tm.text= "" + "cOdE : aLpHa";
+			tm.text= "cOdE : aLpHa";
 		}
 		// The windows overlap by a second, and the later check runs last in the frame, so it wins.
 		if (audio.time > 79f && audio.time < 84f) {
-			tm.text= "" + "MuSiC : bRaVo";
+			tm.text= "MuSiC : bRaVo";
 		}
 		if (audio.time > 83f && audio.time < 90f) {
-			tm.text= "" + "3dobj. : cHaRlIe";
+			tm.text= "3dobj. : cHaRlIe";
 		}
 	}
 }

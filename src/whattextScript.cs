@@ -20,7 +20,7 @@ public class whattextScript : MonoBehaviour {
 	void Update () {
 		Debug.Log (" whattext audio: " + audio.time);
 		if (audio.time > 55) {
-			tm.text = "" + "and finally some...";
+			tm.text = "and finally some...";
 		}
 	}
 }
