@@ -5,8 +5,6 @@ using Xunit;
 
 // Each test runs the demo from "main" through the example's scenes, with a coarse frame step.
 public class DemoTests {
-	const float degree = 0.017453292f;
-
 	public DemoTests() {
 		Time.deltaTime = 0.1f;
 		Program.RegisterScenes();
@@ -122,7 +120,7 @@ public class DemoTests {
 		Assert.Equal(2000, lines.Count);
 		var wave = new HashSet<float>();
 		for (int d = 0; d < 360; d++) {
-			wave.Add(2 * Mathf.Cos(d * degree));
+			wave.Add(2 * Mathf.Cos(d * Mathf.Deg2Rad));
 		}
 		// Line (i, j) stands at index i * 20 + j; its phase steps 5 degrees a column and 3 a row.
 		for (int i = 0; i < 100; i++) {
@@ -153,7 +151,7 @@ public class DemoTests {
 		var depths = new HashSet<float>();
 		for (int x = 0; x < 360; x++) {
 			for (int y = 0; y < 360; y++) {
-				depths.Add((1 + 4 * Mathf.Cos(x * degree)) * Mathf.Sin(x * degree) * (1 + 4 * Mathf.Sin(y * degree)) * Mathf.Cos(y * degree));
+				depths.Add((1 + 4 * Mathf.Cos(x * Mathf.Deg2Rad)) * Mathf.Sin(x * Mathf.Deg2Rad) * (1 + 4 * Mathf.Sin(y * Mathf.Deg2Rad)) * Mathf.Cos(y * Mathf.Deg2Rad));
 			}
 		}
 		Assert.All(objs, o => Assert.Contains(o.transform.position.z, depths));
