@@ -8,7 +8,7 @@ public class SceneController : MonoBehaviour {
 	
 	[SerializeField]
 	private GameObject objPrefab;
-	private GameObject _oP;
+	private GameObject _obj;
 	int counter = 0;
 	private int numBujs = 500;
 	// Use this for initialization
@@ -16,9 +16,9 @@ public class SceneController : MonoBehaviour {
 		for (int i = 0; i < numBujs; i++) {
 			// Counts instances made but is never read.
 			counter++;
-			_oP = Instantiate(objPrefab);
-			_oP.transform.position = new Vector3(Random.Range(-7, 7), Random.Range(-2, 2), Random.Range(0, 10));
-			_oP.transform.Rotate(Random.Range(0, 360), Random.Range(0, 360), Random.Range(0, 360));
+			_obj = Instantiate(objPrefab);
+			_obj.transform.position = new Vector3(Random.Range(-7, 7), Random.Range(-2, 2), Random.Range(0, 10));
+			_obj.transform.Rotate(Random.Range(0, 360), Random.Range(0, 360), Random.Range(0, 360));
 		}
 	}
 	// Update is called once per frame
